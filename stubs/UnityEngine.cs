@@ -31,20 +31,16 @@ namespace UnityEngine
                 seconds -= frame;
                 Time.deltaTime = frame * Time.timeScale;
                 time += Time.deltaTime;
-                foreach (MonoBehaviour m in Behaviours().Where(m => m.gameObject.activeInHierarchy))
+                List<MonoBehaviour> behaviours = objects.SelectMany(o => o.parts.OfType<MonoBehaviour>()).ToList();
+                foreach (MonoBehaviour m in behaviours.Where(m => m.gameObject.activeInHierarchy))
                 {
                     m.Frame();
                 }
-                foreach (MonoBehaviour m in Behaviours())
+                foreach (MonoBehaviour m in behaviours)
                 {
                     m.Timers();
                 }
             }
-        }
-
-        static List<MonoBehaviour> Behaviours()
-        {
-            return objects.SelectMany(o => o.parts.OfType<MonoBehaviour>()).ToList();
         }
     }
 
@@ -62,7 +58,6 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf => self;
         public bool activeInHierarchy => self && (parent == null || parent.activeInHierarchy);
 
         public T AddComponent<T>() where T : Component, new()
