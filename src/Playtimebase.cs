@@ -281,6 +281,10 @@ public class Playtimebase : MonoBehaviour
     {
         if (anslwr[randfillwr1] == anstruelwr)          //If presseed button answer is coorect(onlyread this)
         {
+            if (IsInvoking("GenNumberLwr"))             //already scored: the next question is on its way
+            {
+                return;
+            }
             animtrlwr.Play("Lmmmmmmmm");
 
             LwrScorIm.color = Color.green;        //Make the relative image coloe update
@@ -321,6 +325,10 @@ public class Playtimebase : MonoBehaviour
     {
         if (anslwr[ranfillwr2] == anstruelwr)
         {
+            if (IsInvoking("GenNumberLwr"))             //already scored: the next question is on its way
+            {
+                return;
+            }
             animtrlwr.Play("Lmmmmmmmm");
             LwrScorIm.color = Color.green;
 
@@ -360,6 +368,10 @@ public class Playtimebase : MonoBehaviour
     {
         if (anslwr[randfillwr3] == anstruelwr)
         {
+            if (IsInvoking("GenNumberLwr"))             //already scored: the next question is on its way
+            {
+                return;
+            }
             animtrlwr.Play("Lmmmmmmmm");
             LwrScorIm.color = Color.green;
 
@@ -400,6 +412,10 @@ public class Playtimebase : MonoBehaviour
     {
         if (ansup[randfilup1] == anstrueup)
         {
+            if (IsInvoking("GenNumberUp"))              //already scored: the next question is on its way
+            {
+                return;
+            }
             animatrup.Play("mmmmmmmmmmm");
             UpScoreIm.color = Color.green;
 
@@ -440,6 +456,10 @@ public class Playtimebase : MonoBehaviour
     {
         if (ansup[ranfilup2] == anstrueup)
         {
+            if (IsInvoking("GenNumberUp"))              //already scored: the next question is on its way
+            {
+                return;
+            }
             animatrup.Play("mmmmmmmmmmm");
             UpScoreIm.color = Color.green;
 
@@ -479,6 +499,10 @@ public class Playtimebase : MonoBehaviour
     {
         if (ansup[randfilup3] == anstrueup)
         {
+            if (IsInvoking("GenNumberUp"))              //already scored: the next question is on its way
+            {
+                return;
+            }
             animatrup.Play("mmmmmmmmmmm");
             UpScoreIm.color = Color.green;
 

@@ -21,6 +21,7 @@ public class Testtypescript : MonoBehaviour
         {
             Timebasebtn();
         }
+        ssss = 0;                                       //the restored difficulty plays no click either
 
         if(PlayerPrefs.GetInt("difficulty") == 0)          //Set the enable and disable image same as we choose previus game
         {

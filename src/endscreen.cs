@@ -17,6 +17,7 @@ public class endscreen : MonoBehaviour {
         logic.ob.musicscren();
         Time.timeScale = 1;                     //Again enable the scren operation for another gome start
         homscren.SetActive(true);               //logic for other two function is simlar..........
+        starrtscrn.SetActive(false);            //a match left from the pause screen ends
         endscren.SetActive(false);
     }
 

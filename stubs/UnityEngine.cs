@@ -126,6 +126,11 @@ namespace UnityEngine
             invokes.Add((Engine.time + time, methodName));
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return invokes.Any(i => i.method == methodName);
+        }
+
         public void StartCoroutine(IEnumerator routine)
         {
             if (routine.MoveNext() && gameObject.activeInHierarchy)         // runs at once up to its first yield

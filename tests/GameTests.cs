@@ -91,6 +91,7 @@ public class GameTests                              // one class, so the tests r
         Playtimebase play = scene.play;
         string first = play.txtQesUpr.text;
         Answer("up", true);
+        Answer("up", true);                         // a second tap before the next question counts once
         Assert.Equal("1", play.scoreUprtxt.text);
         Assert.Equal(Color.green, play.UpScoreIm.color);
         Engine.Step(0.3f);
@@ -136,6 +137,7 @@ public class GameTests                              // one class, so the tests r
         Click("pause");
         Click("quit");
         Assert.True(scene.panel.modescrn.activeInHierarchy);
+        Assert.False(scene.play.gameObject.activeInHierarchy);
     }
 
     [Fact]
