@@ -5,7 +5,7 @@ using UnityEngine.UI;
 public class Testtypescript : MonoBehaviour
 {
 
-    private int ssss;       //just to set music for option buttons
+    private int clickon;    //just to set music for option buttons
     public Image scoreTpimg, timeTpimg, easym, medimm, hardm;               //changing button image's accordingly
     public Sprite checkscor, uncheckscor, checktime, unchecktime;           //image used for above component
     public GameObject gametype, startscren, modescrn;                       //changing the scences
@@ -21,7 +21,7 @@ public class Testtypescript : MonoBehaviour
         {
             Timebasebtn();
         }
-        ssss = 0;                                       //the restored difficulty plays no click either
+        clickon = 0;                                    //the restored difficulty plays no click either
 
         if(PlayerPrefs.GetInt("difficulty") == 0)          //Set the enable and disable image same as we choose previus game
         {
@@ -53,11 +53,11 @@ public class Testtypescript : MonoBehaviour
 
     public void Scorebase()                 //button is presseed socre base
     {
-        if (ssss == 1)
+        if (clickon == 1)
         {
             logic.ob.musicscren();
         }
-        ssss = 1;
+        clickon = 1;
         timeTpimg.GetComponent<Image>().sprite = unchecktime;       //button enable disable same
         scoreTpimg.GetComponent<Image>().sprite = checkscor;
         PlayerPrefs.SetInt("gamtyp", 1);                            //if game mode is scorebased then value is stored 1 in perfomace values
@@ -65,11 +65,11 @@ public class Testtypescript : MonoBehaviour
 
     public void Timebasebtn()
     {
-        if (ssss == 1)
+        if (clickon == 1)
         {
             logic.ob.musicscren();
         }
-        ssss = 1;
+        clickon = 1;
         timeTpimg.GetComponent<Image>().sprite = checktime;
         scoreTpimg.GetComponent<Image>().sprite = uncheckscor;
         PlayerPrefs.SetInt("gamtyp", 2);                //if game mode is time base then value is stored 2 in perfomace values
@@ -77,11 +77,11 @@ public class Testtypescript : MonoBehaviour
 
     public void Easymode()
     {
-        if (ssss == 1)
+        if (clickon == 1)
         {
             logic.ob.musicscren();
         }
-        ssss = 1;
+        clickon = 1;
         PlayerPrefs.SetInt("difficulty", 0);        //stored 0 in Performace values for update difficulty
         easym.color = new Color(0.75f, 0.75f, 0.75f, 1);        //gray colore of Image of easy for button represent easy is choose
         medimm.color = Color.white;
@@ -90,11 +90,11 @@ public class Testtypescript : MonoBehaviour
 
     public void Mediummode()
     {
-        if (ssss == 1)
+        if (clickon == 1)
         {
             logic.ob.musicscren();
         }
-        ssss = 1;
+        clickon = 1;
         PlayerPrefs.SetInt("difficulty", 1);        //stored 1 in Performace values for update difficulty
         easym.color = Color.white;
         medimm.color = new Color(0.75f, 0.75f, 0.75f, 1);       //colore change to show user that medium button is choose
@@ -103,11 +103,11 @@ public class Testtypescript : MonoBehaviour
 
     public void Hardmode()
     {
-        if (ssss == 1)
+        if (clickon == 1)
         {
             logic.ob.musicscren();
         }
-        ssss = 1;
+        clickon = 1;
         //same as above
         PlayerPrefs.SetInt("difficulty", 2);
         easym.color = Color.white;
