@@ -13,8 +13,8 @@ public class Playtimebase : MonoBehaviour
 
   
 
-    int[] aray = { 1, -8, 7, 3, 4, -2, -5, 10 };
-    int[] aray1 = { 20, -20, 30, -30 };
+    int[] offsets = { 1, -8, 7, 3, 4, -2, -5, 10 };
+    int[] hardoffsets = { 20, -20, 30, -30 };
     public int[] a;
     public int[] b;
     public char[] opr;
@@ -174,15 +174,15 @@ public class Playtimebase : MonoBehaviour
 
         ansup[0] = anstrueup;                       //Actual correct answer calcultaed from question
 
-        ansup[1] = ansup[0] + aray[Random.Range(0, 8)];         //Half correct answer
+        ansup[1] = ansup[0] + offsets[Random.Range(0, offsets.Length)];         //Half correct answer
 
         if (PlayerPrefs.GetInt("difficulty") == 2)              //high level increase the disocunt rage of generate  numbers
         {
-            ansup[2] = ansup[0] + aray1[Random.Range(0, 4)];
+            ansup[2] = ansup[0] + hardoffsets[Random.Range(0, hardoffsets.Length)];
         }
         else
         {
-            ansup[2] = ansup[1] + aray[Random.Range(0, 8)];
+            ansup[2] = ansup[1] + offsets[Random.Range(0, offsets.Length)];
         }
         //equation display..............write it
         txtQesUpr.text = " " + a[aup] + " " + opr[aup] + " " + b[aup] + " = ?";
@@ -216,15 +216,15 @@ public class Playtimebase : MonoBehaviour
         anstruelwr = calcAnswer(a[alwr], b[alwr], opr[alwr]);
         anslwr[0] = anstruelwr;
 
-        anslwr[1] = anslwr[0] + aray[Random.Range(0, 8)];
+        anslwr[1] = anslwr[0] + offsets[Random.Range(0, offsets.Length)];
 
         if (PlayerPrefs.GetInt("difficulty") == 2)
         {
-            anslwr[2] = anslwr[0] + aray1[Random.Range(0, 4)];
+            anslwr[2] = anslwr[0] + hardoffsets[Random.Range(0, hardoffsets.Length)];
         }
         else
         {
-            anslwr[2] = anslwr[1] + aray[Random.Range(0, 8)];
+            anslwr[2] = anslwr[1] + offsets[Random.Range(0, offsets.Length)];
         }
 
         txtQueLwr.text = " " + a[alwr] + " " + opr[alwr] + " " + b[alwr] + " = ?";
