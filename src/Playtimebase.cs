@@ -8,8 +8,8 @@ public class Playtimebase : MonoBehaviour
     private int aup, alwr;
     private int anstruelwr, ansfalselwr1, ansfalselwr2;
     private int anstrueup, ansfalseup1, ansfalseup2;
-    private int randfillwr1, ranfillwr2, randfillwr3;           //lwr options filling variable
-    private int randfilup1, ranfilup2, randfilup3;              //upr options filling variable
+    private int randfillwr1, randfillwr2, randfillwr3;          //lwr options filling variable
+    private int randfilup1, randfilup2, randfilup3;             //upr options filling variable
 
   
 
@@ -189,20 +189,20 @@ public class Playtimebase : MonoBehaviour
         //options filling..............
         //options are fill by random, so that correct option position randomly be postioned any place
         randfilup1 = Random.Range(0, 3);            //random number 0 to 2
-        ranfilup2 = Random.Range(0, 3);
-        while (randfilup1 == ranfilup2)
+        randfilup2 = Random.Range(0, 3);
+        while (randfilup1 == randfilup2)
         {
-            ranfilup2 = Random.Range(0, 3);     //second number in array should be be same as first number
+            randfilup2 = Random.Range(0, 3);    //second number in array should be be same as first number
         }
 
         randfilup3 = Random.Range(0, 3);
-        while (randfilup3 == randfilup1 || randfilup3 == ranfilup2)
+        while (randfilup3 == randfilup1 || randfilup3 == randfilup2)
         {           //not to be same, keeping care
             randfilup3 = Random.Range(0, 3);
         }
         //filling true answer in a manner like each postion has proper equal chance to have true answer
         txtUprOpt1.text = "" + ansup[randfilup1];
-        txtUprOpt2.text = "" + ansup[ranfilup2];
+        txtUprOpt2.text = "" + ansup[randfilup2];
         txtUprOpt3.text = "" + ansup[randfilup3];
         //..................................
         aup++;          /* next question index */
@@ -230,20 +230,20 @@ public class Playtimebase : MonoBehaviour
         txtQueLwr.text = " " + a[alwr] + " " + opr[alwr] + " " + b[alwr] + " = ?";
 
         randfillwr1 = Random.Range(0, 3);
-        ranfillwr2 = Random.Range(0, 3);
-        while (randfillwr1 == ranfillwr2)
+        randfillwr2 = Random.Range(0, 3);
+        while (randfillwr1 == randfillwr2)
         {
-            ranfillwr2 = Random.Range(0, 3);
+            randfillwr2 = Random.Range(0, 3);
         }
 
         randfillwr3 = Random.Range(0, 3);
-        while (randfillwr3 == randfillwr1 || randfillwr3 == ranfillwr2)
+        while (randfillwr3 == randfillwr1 || randfillwr3 == randfillwr2)
         {
             randfillwr3 = Random.Range(0, 3);
         }
 
         txtLwrOpt1.text = "" + anslwr[randfillwr1];
-        txtLwrOpt2.text = "" + anslwr[ranfillwr2];
+        txtLwrOpt2.text = "" + anslwr[randfillwr2];
         txtLwrOpt3.text = "" + anslwr[randfillwr3];
 
         alwr++;
@@ -323,7 +323,7 @@ public class Playtimebase : MonoBehaviour
 
     public void optionLwrbtn2()
     {
-        if (anslwr[ranfillwr2] == anstruelwr)
+        if (anslwr[randfillwr2] == anstruelwr)
         {
             if (IsInvoking("GenNumberLwr"))             //already scored: the next question is on its way
             {
@@ -454,7 +454,7 @@ public class Playtimebase : MonoBehaviour
 
     public void optionUprbtn2()
     {
-        if (ansup[ranfilup2] == anstrueup)
+        if (ansup[randfilup2] == anstrueup)
         {
             if (IsInvoking("GenNumberUp"))              //already scored: the next question is on its way
             {
