@@ -5,7 +5,7 @@ using UnityEngine.UI;
 
 public class Playtimebase : MonoBehaviour
 {
-    private int aup, alwr;
+    private int queup, quelwr;
     private int anstruelwr, ansfalselwr1, ansfalselwr2;
     private int anstrueup, ansfalseup1, ansfalseup2;
     private int randfillwr1, randfillwr2, randfillwr3;          //lwr options filling variable
@@ -18,7 +18,7 @@ public class Playtimebase : MonoBehaviour
     public int[] a;
     public int[] b;
     public char[] opr;
-    private int c, d, r1, r2;
+    private int c, d, rangemin, rangemax;
 
     public int[] ansup;
     public int[] anslwr;
@@ -57,8 +57,8 @@ public class Playtimebase : MonoBehaviour
         Lwrpanel.SetActive(true);
         Uprpanel.SetActive(true);
 
-        alwr = 0;
-        aup = 0;                            //random array elements...will be scroll in next 30 sec
+        quelwr = 0;
+        queup = 0;                          //random array elements...will be scroll in next 30 sec
         scoreLwr = 0;                       //initial score set to 0
         scoreUpr = 0;
         scoreLwrtext.text = "" + scoreLwr;       //display score on screen
@@ -139,28 +139,28 @@ public class Playtimebase : MonoBehaviour
 
             if (PlayerPrefs.GetInt("difficulty") == 0)
             {
-                r1 = 1;
-                r2 = 21;                //easy level  1 to 20 number
+                rangemin = 1;
+                rangemax = 21;          //easy level  1 to 20 number
             }
             else if (PlayerPrefs.GetInt("difficulty") == 1)
             {
-                r1 = 1;
-                r2 = 51;            //intermediate level 1 to 50 number
+                rangemin = 1;
+                rangemax = 51;      //intermediate level 1 to 50 number
             }
             else
             {
-                r1 = 1;
-                r2 = 100;           //Hard level  1 to 100 numers
+                rangemin = 1;
+                rangemax = 100;     //Hard level  1 to 100 numers
             }
 
-            a[i] = Random.Range(r1, r2);
-            b[i] = Random.Range(r1, r2);
+            a[i] = Random.Range(rangemin, rangemax);
+            b[i] = Random.Range(rangemin, rangemax);
 
             while (a[i] % b[i] != 0)           //sometime when division type equation come, remender is left, and write where the value digits are different
             {
                 //best solution will is to regenerate the second equation
-                a[i] = Random.Range(r1, r2);
-                b[i] = Random.Range(r1, r2);
+                a[i] = Random.Range(rangemin, rangemax);
+                b[i] = Random.Range(rangemin, rangemax);
             }
         }
     }
@@ -170,7 +170,7 @@ public class Playtimebase : MonoBehaviour
          //cal acutal answer and all other different answer, 
         //generate accordingly so that all numbers like odd and even number comibe together
 
-        anstrueup = calcAnswer(a[aup], b[aup], opr[aup]);
+        anstrueup = calcAnswer(a[queup], b[queup], opr[queup]);
 
         ansup[0] = anstrueup;                       //Actual correct answer calcultaed from question
 
@@ -185,7 +185,7 @@ public class Playtimebase : MonoBehaviour
             ansup[2] = ansup[1] + offsets[Random.Range(0, offsets.Length)];
         }
         //equation display..............write it
-        txtQesUpr.text = " " + a[aup] + " " + opr[aup] + " " + b[aup] + " = ?";
+        txtQesUpr.text = " " + a[queup] + " " + opr[queup] + " " + b[queup] + " = ?";
         //options filling..............
         //options are fill by random, so that correct option position randomly be postioned any place
         randfilup1 = Random.Range(0, 3);            //random number 0 to 2
@@ -205,7 +205,7 @@ public class Playtimebase : MonoBehaviour
         txtUprOpt2.text = "" + ansup[randfilup2];
         txtUprOpt3.text = "" + ansup[randfilup3];
         //..................................
-        aup++;          /* next question index */
+        queup++;        /* next question index */
     }
 
 
@@ -213,7 +213,7 @@ public class Playtimebase : MonoBehaviour
     //below function work smae as above, onle diffrence is for lower equation bars......
     public void GenNumberLwr()
     {
-        anstruelwr = calcAnswer(a[alwr], b[alwr], opr[alwr]);
+        anstruelwr = calcAnswer(a[quelwr], b[quelwr], opr[quelwr]);
         anslwr[0] = anstruelwr;
 
         anslwr[1] = anslwr[0] + offsets[Random.Range(0, offsets.Length)];
@@ -227,7 +227,7 @@ public class Playtimebase : MonoBehaviour
             anslwr[2] = anslwr[1] + offsets[Random.Range(0, offsets.Length)];
         }
 
-        txtQueLwr.text = " " + a[alwr] + " " + opr[alwr] + " " + b[alwr] + " = ?";
+        txtQueLwr.text = " " + a[quelwr] + " " + opr[quelwr] + " " + b[quelwr] + " = ?";
 
         randfillwr1 = Random.Range(0, 3);
         randfillwr2 = Random.Range(0, 3);
@@ -246,7 +246,7 @@ public class Playtimebase : MonoBehaviour
         txtLwrOpt2.text = "" + anslwr[randfillwr2];
         txtLwrOpt3.text = "" + anslwr[randfillwr3];
 
-        alwr++;
+        quelwr++;
     }
 
     public char OperatorsCreate(int op)             //operator array filling according to difficult level
