@@ -42,7 +42,7 @@ public class addmob : MonoBehaviour {
         string adid = "ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX";
         interstitial = new InterstitialAd(adid);
         request1 = new AdRequest.Builder().Build();
-        base.Invoke("loadinter", 0f);
+        Invoke("loadinter", 0f);
         Debug.Log("Adds interstisial");     //check in console
 
     }
